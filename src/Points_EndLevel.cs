@@ -50,9 +50,8 @@ public class Points_EndLevel : MonoBehaviour
             if (m_Cur >= SharedSettings.LevelTarget[PlayerPrefs.GetInt("curLevel", 1) - 1])
             {
                 ((GUIText)GameObject.Find("FinishedGUI/LevelComplete").GetComponent(typeof(GUIText))).text = "恭喜过关！";
-                // This overwrites activeNum with curLevel + 1 each pass, even when replaying an
-                // earlier level.
-                PlayerPrefs.SetInt("activeNum", PlayerPrefs.GetInt("curLevel", 1) + 1);
+                // activeNum only rises, so replaying an earlier level keeps later levels unlocked.
+                PlayerPrefs.SetInt("activeNum", Math.Max(PlayerPrefs.GetInt("activeNum", 1), PlayerPrefs.GetInt("curLevel", 1) + 1));
             }
             else
                 ((GUIText)GameObject.Find("FinishedGUI/LevelComplete").GetComponent(typeof(GUIText))).text = "继续努力！";

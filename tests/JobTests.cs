@@ -64,6 +64,10 @@ public class JobTests
         Assert.Equal(12, PlayerPrefs.GetInt("maxLevel_2", 0));
         Assert.Equal(3, PlayerPrefs.GetInt("activeNum", 0));
 
+        // Passing an earlier level again keeps the later levels unlocked.
+        PlayToEnd(Program.LoadLevel(1), 3);
+        Assert.Equal(3, PlayerPrefs.GetInt("activeNum", 0));
+
         PlayerPrefs.SetInt("activeNum", 1);
         PlayToEnd(Program.LoadLevel(2), 5);
         Assert.Equal("最好成绩：12", Program.Text("FinishedGUI/MaxPoints"));
