@@ -28,14 +28,13 @@ public class HelpClass : MonoBehaviour
 
     public static Rect ScrRectCenter(float x, float y, float size)
     {
-        // The y offset uses half of size times Screen.height, yet the height uses Screen.width, so
-        // on non-square screens the rect is not centred vertically.
-        return new Rect(x * Screen.width - size * Screen.width * 0.5f, y * Screen.height - size * Screen.height * 0.5f, size * Screen.width, size * Screen.width);
+        // Height and y offset scale by Screen.width, so the square rect is centred on any screen.
+        return new Rect(x * Screen.width - size * Screen.width * 0.5f, y * Screen.height - size * Screen.width * 0.5f, size * Screen.width, size * Screen.width);
     }
 
     public static Rect ScrRectCenter(float x, float y, float xsize, float ysize)
     {
-        return new Rect(x * Screen.width - xsize * Screen.width * 0.5f, y * Screen.height - ysize * Screen.height * 0.5f, xsize * Screen.width, ysize * Screen.width);
+        return new Rect(x * Screen.width - xsize * Screen.width * 0.5f, y * Screen.height - ysize * Screen.width * 0.5f, xsize * Screen.width, ysize * Screen.width);
     }
 
     public static Rect ScrRectCenter2(float x, float y, float xsize, float ysize)
@@ -52,8 +51,8 @@ public class HelpClass : MonoBehaviour
         source.clip = clip;
         source.volume = volume;
         source.Play();
-        // The object is destroyed after one clip length, so a pitch below 1 cuts the sound short.
-        UnityEngine.Object.Destroy(audioObject, clip.length);
+        // The object is destroyed when the clip ends: pitch sets how fast it plays.
+        UnityEngine.Object.Destroy(audioObject, clip.length / Math.Abs(pitch));
         return source;
     }
 }

@@ -85,13 +85,13 @@ public class JobTests
         Assert.Equal(new Rect(200, 200, 200, 100), HelpClass.ScrRect(0.25f, 0.5f, 0.125f, 2, 1));
         Assert.Equal(new Rect(200, 200, 100, 100), HelpClass.ScrRect(0.25f, 0.5f, 0.125f));
         Assert.Equal(new Vector2(250, 250), HelpClass.ScrPos(0.25f, 0.5f, 0.125f));
-        Assert.Equal(new Rect(300, 150, 200, 200), HelpClass.ScrRectCenter(0.5f, 0.5f, 0.25f));
-        Assert.Equal(new Rect(300, 100, 200, 400), HelpClass.ScrRectCenter(0.5f, 0.5f, 0.25f, 0.5f));
+        Assert.Equal(new Rect(300, 100, 200, 200), HelpClass.ScrRectCenter(0.5f, 0.5f, 0.25f));
+        Assert.Equal(new Rect(300, 0, 200, 400), HelpClass.ScrRectCenter(0.5f, 0.5f, 0.25f, 0.5f));
         Assert.Equal(new Rect(300, 100, 200, 200), HelpClass.ScrRectCenter2(0.5f, 0.5f, 0.25f, 0.5f));
     }
 
     [Fact]
-    public void SoundPlaysAndIsGoneAfterOneClipLength()
+    public void SoundPlaysAndIsGoneWhenTheClipEnds()
     {
         Points_EndLevel points = Program.LoadLevel(1);
         AudioClip clip = new AudioClip { length = 2f };
@@ -100,7 +100,7 @@ public class JobTests
         Assert.Same(clip, source.clip);
         Assert.Equal(0.5f, source.pitch);
         Assert.Equal(0.75f, source.volume);
-        Program.Frame(points, 1.75f);
+        Program.Frame(points, 3.75f);
         Assert.Same(source.gameObject, GameObject.Find("Fast Audio 2D"));
         Program.Frame(points, 0.5f);
         Assert.Null(GameObject.Find("Fast Audio 2D"));
