@@ -20,9 +20,9 @@ public class Timer : MonoBehaviour
         guiTimer = (GUIText)GameObject.Find("GUI/TimerData").GetComponent(typeof(GUIText));
     }
 
-    public virtual void PauseTimer(bool @bool)
+    public virtual void PauseTimer(bool paused)
     {
-        pause = @bool;
+        pause = paused;
     }
 
     public virtual void EndTimer()
@@ -60,27 +60,27 @@ public class Timer : MonoBehaviour
                 curTime = Time.time - startTime;
             else
                 curTime = endTime - startTime;
-            float ssTime = curTime;
+            float shownTime = curTime;
             if (showTimeLeft)
             {
                 //invert the curTime
-                ssTime = timeAvailable - curTime;
+                shownTime = timeAvailable - curTime;
                 // At zero or below, the countdown clamps to 0 and flags the level done each frame;
                 // Points_EndLevel handles it once.
-                if (!(ssTime > 0))
+                if (!(shownTime > 0))
                 {
                     timeEnd = true;
-                    ssTime = 0;
+                    shownTime = 0;
                     ((Points_EndLevel)GetComponent(typeof(Points_EndLevel))).done = true;
                 }
 
             }
-            int m = (int)(ssTime / 60);
-            int s = (int)(ssTime % 60);
+            int m = (int)(shownTime / 60);
+            int s = (int)(shownTime % 60);
             // Hundredths of a second: 75.437 seconds gives 01:15:43.
-            int ms = (int)((ssTime * 100) % 100);
+            int ms = (int)((shownTime * 100) % 100);
             curStrTime = string.Format("{0:00}:{1:00}:{2:00}", m, s, ms);
-            guiTimer.text = string.Empty + curStrTime;
+            guiTimer.text = curStrTime;
         }
     }
 }
