@@ -80,7 +80,7 @@ public class Timer : MonoBehaviour
             // Hundredths of a second: 75.437 seconds gives 01:15:43.
             int ms = (int)((shownTime * 100) % 100);
             curStrTime = string.Format("{0:00}:{1:00}:{2:00}", m, s, ms);
-            guiTimer.text = curStrTime;
+            guiTimer.text = string.Empty + curStrTime;
         }
     }
 }
